@@ -78,7 +78,7 @@ namespace MultiPaper
  
         public void Dispose()
         {
-            Marshal.ReleaseComObject(pActiveDesktop);
+            if (Marshal.IsComObject(pActiveDesktop)) Marshal.ReleaseComObject(pActiveDesktop);
         }
  
         public void ApplyChanges()

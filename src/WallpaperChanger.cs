@@ -29,7 +29,7 @@ namespace MultiPaper
         /// <summary>
         /// アクティブデスクトップと実際の壁紙を変更する時に使用する一時ファイル名
         /// </summary>
-        private const string WallPaperTempFileName = "wallpaper.bmp";
+        internal const string WallPaperTempFileName = "wallpaper.bmp";
 
         public FavoriteList FavoriteList { get; set; }
 
@@ -138,10 +138,8 @@ namespace MultiPaper
                 FontFamily family = FontFamily.Families[random.Next(FontFamily.Families.Length)];
                 Font font = new Font(family, random.Next(10, 300), FontStyle.Italic);
                 SizeF size = g.MeasureString(msg, font);
-                // If the measured text is wider or taller than the wallpaper, the upper bound goes
-                // negative and Random.Next throws.
-                int x = random.Next(0, (int)(wallpaper.Width - size.Width));
-                int y = random.Next(0, (int)(wallpaper.Height - size.Height));
+                int x = random.Next(0, Math.Max(0, (int)(wallpaper.Width - size.Width)));
+                int y = random.Next(0, Math.Max(0, (int)(wallpaper.Height - size.Height)));
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 
                 g.DrawString(msg, font, new SolidBrush(System.Drawing.Color.White), new PointF(x, y));
