@@ -47,7 +47,6 @@ namespace MultiPaper
             }
             this.systemColorComboBox.SelectedItem = Settings.Default.SystemColorSelected;
             this.webColorComboBox.SelectedItem = Settings.Default.WebColorSelected;
-            this.colorButton.BackColor = Settings.Default.BackColor;
             switch (Settings.Default.ColorType)
             {
                 case 2:
@@ -374,7 +373,6 @@ namespace MultiPaper
             if (this.colorDialog.ShowDialog(this) == DialogResult.OK)
             {
                 Settings.Default.BackColor = this.colorDialog.Color;
-                this.colorButton.BackColor = this.colorDialog.Color;
             }
         }
 

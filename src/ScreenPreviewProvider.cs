@@ -304,7 +304,8 @@ namespace MultiPaper
 
 
 			screenObject.Appearance = Appearance.Button;
-			screenObject.BackColor = Color.WhiteSmoke;
+			// Mono paints the back colour over the background image, so it is transparent.
+			screenObject.BackColor = Color.Transparent;
 			screenObject.BackgroundImageLayout = ImageLayout.Stretch;
 			// The placeholder bitmap uses the size just set from the scaled screen, so location
 			// must be set first.
@@ -313,7 +314,7 @@ namespace MultiPaper
 			screenObject.FlatAppearance.BorderColor = Color.Gray;
 			screenObject.FlatAppearance.BorderSize = 2;
 			//if no set color, back color changed when radio button clicked
-			screenObject.FlatAppearance.CheckedBackColor = Color.WhiteSmoke;
+			screenObject.FlatAppearance.CheckedBackColor = Color.Transparent;
 
 			screenObject.AllowDrop = true;
 
