@@ -36,6 +36,7 @@ namespace MultiPaper.Tests
             SavePicture("blue.png", Color.Blue, 1920, 1080, ImageFormat.Png);
             SavePicture("yellow.png", Color.Yellow, 640, 480, ImageFormat.Png);
             SavePicture(Path.Combine("sub", "navy.png"), Color.Navy, 300, 200, ImageFormat.Png);
+            File.WriteAllText(Path.Combine(Folder, "sub", "notes.txt"), "not a picture");
             File.Delete(FavoriteList.FavoriteListFilePath);
             Directory.Delete(FavoriteList.FavoriteWallPaperSaveFolder, true);
             Settings.Default.CurrentPicturePaths = new StringCollection();
@@ -63,11 +64,25 @@ namespace MultiPaper.Tests
         public void Reset()
         {
             Form.Hide();
+            Find<TabControl>("tabControl").SelectedIndex = 0;
             Settings.Default.Reset();
             Settings.Default.CurrentPicturePaths = new StringCollection();
             Settings.Default.FolderPath = Folder;
             Settings.Default.Randam = false;
             Settings.Default.SearchTarget = ComboBoxSearchTargetItem.WallPaperFolderOnly.ActionNo;
+            ReadBindings(Form);
+        }
+
+        private static void ReadBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.ReadValue();
+                }
+                ReadBindings(control);
+            }
         }
 
         internal static void Click(ComboBoxNotifyIconItem item)
@@ -83,6 +98,15 @@ namespace MultiPaper.Tests
         public T Find<T>(string name) where T : Control
         {
             return (T)Form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Raises a control's event as a user's action does, through its protected On method.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
         }
 
         public static string[] CurrentPicturePaths()
