@@ -260,6 +260,7 @@ namespace MultiPaper.Tests
 
             Assert.Equal(box.Checked, Settings.Default.ThumbnailOnlyList);
             Assert.False(app.Form.Visible);
+            Assert.False(app.Form.IsDisposed);
         }
     }
 }

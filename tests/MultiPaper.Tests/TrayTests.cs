@@ -168,15 +168,11 @@ namespace MultiPaper.Tests
         }
 
         [Fact]
-        public void Setting_OpensTheWindowAndClosingOnlyHidesIt()
+        public void Setting_OpensTheWindow()
         {
             AppFixture.Click(ComboBoxNotifyIconItem.ShowSettingForm);
+
             Assert.True(app.Form.Visible);
-
-            app.Form.Close();
-
-            Assert.False(app.Form.Visible);
-            Assert.False(app.Form.IsDisposed);
         }
 
         [Fact]
