@@ -71,7 +71,6 @@ namespace MultiPaper
             }
             this.doubleClickActionComboBox.SelectedItem = ComboBoxNotifyIconItem.GetItem(Settings.Default.IconDoubleClickAction);
             this.middleClickActionComboBox.SelectedItem = ComboBoxNotifyIconItem.GetItem(Settings.Default.IconMiddleClickAction);
-            this.folderPathTextBox.Text = Settings.Default.FolderPath;
             this.licenseKeyTextBox.Text = Settings.Default.LicenseKey;
             this.licenseStatusPictureBox.Image = License.IsLicensedKey(this.licenseKeyTextBox.Text) ? Resources.OK : Resources.NG;
 
@@ -95,6 +94,7 @@ namespace MultiPaper
         /// </summary>
         private void SetFileList()
         {
+            this.folderPathTextBox.Text = Settings.Default.FolderPath;
             this.fileListBox.Items.Clear();
             if (!Directory.Exists(Settings.Default.FolderPath))
             {
@@ -140,8 +140,11 @@ namespace MultiPaper
                     break;
                 case "FolderPath":
                 case "SearchSubFolder":
-                    this.folderPathTextBox.Text = Settings.Default.FolderPath;
-                    this.SetFileList();
+                    // 隠れている間は開いた時に読み込む
+                    if (this.Visible)
+                    {
+                        this.SetFileList();
+                    }
                     break;
                 case "ThumbnailOnlyList":
                     this.fileListBox.Invalidate();

@@ -146,10 +146,9 @@ namespace MultiPaper.Tests
         /// </summary>
         public static Color ColourOn(Bitmap bitmap, Rectangle area)
         {
-            var points = from i in Enumerable.Range(1, 9)
-                         from j in Enumerable.Range(1, 9)
-                         select bitmap.GetPixel(area.Left + area.Width * i / 10, area.Top + area.Height * j / 10).ToArgb();
-            return Color.FromArgb(points.GroupBy(c => c).OrderByDescending(g => g.Count()).First().Key);
+            return MostCommon(from i in Enumerable.Range(1, 9)
+                              from j in Enumerable.Range(1, 9)
+                              select bitmap.GetPixel(area.Left + area.Width * i / 10, area.Top + area.Height * j / 10));
         }
 
         public static Color ColourOf(string picturePath)
@@ -165,8 +164,12 @@ namespace MultiPaper.Tests
         /// </summary>
         public static Color RowColour(Bitmap bitmap, Rectangle area, int y)
         {
-            var points = Enumerable.Range(1, 19).Select(i => bitmap.GetPixel(area.Left + area.Width * i / 20, y).ToArgb());
-            return Color.FromArgb(points.GroupBy(c => c).OrderByDescending(g => g.Count()).First().Key);
+            return MostCommon(Enumerable.Range(1, 19).Select(i => bitmap.GetPixel(area.Left + area.Width * i / 20, y)));
+        }
+
+        private static Color MostCommon(IEnumerable<Color> colours)
+        {
+            return Color.FromArgb(colours.GroupBy(c => c.ToArgb()).OrderByDescending(g => g.Count()).First().Key);
         }
 
         public static void AssertNear(Color expected, Color actual)
