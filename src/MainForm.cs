@@ -176,7 +176,7 @@ namespace MultiPaper
             this.wallpaperChanger.ChangeAutoNextWallPaper();
         }
 
-        private void notifyIcon_MouseClick(object sender, MouseEventArgs e)
+        private void notifyIcon_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Middle)
             {

@@ -332,6 +332,13 @@ namespace MultiPaper
 					}
 
 				};
+			// Mono paints a checked button over its background image, so the picture is drawn again.
+			screenObject.Paint += (sender, e) =>
+				{
+					var border = screenObject.FlatAppearance.BorderSize;
+					if (screenObject.Checked && screenObject.BackgroundImage != null)
+						e.Graphics.DrawImage(screenObject.BackgroundImage, border, border, screenObject.Width - border * 2, screenObject.Height - border * 2);
+				};
 
 			screenObject.DragOver += (sender, e) =>
 				{

@@ -59,11 +59,18 @@ namespace MultiPaper.Tests
 
             Assert.Equal(new[] { files[0], files[1] }, Preview.ImagePaths);
             Assert.Equal(2, Monitors.Length);
-            Assert.All(Monitors, button => Assert.NotNull(button.BackgroundImage));
 
             Monitors[1].PerformClick();
 
             Assert.Same(Monitors[1], Preview.GetSelectedDisplayObject());
+            for (int i = 0; i < 2; i++)
+            {
+                using (var bitmap = new Bitmap(Monitors[i].Width, Monitors[i].Height))
+                {
+                    Monitors[i].DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                    AppFixture.AssertNear(AppFixture.ColourOf(files[i]), AppFixture.ColourOn(bitmap, new Rectangle(Point.Empty, bitmap.Size)));
+                }
+            }
         }
 
         [Fact]

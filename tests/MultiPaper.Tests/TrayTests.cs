@@ -182,15 +182,17 @@ namespace MultiPaper.Tests
             Settings.Default.IconDoubleClickAction = ComboBoxNotifyIconItem.NextWallpaper.ActionNo;
             Settings.Default.IconMiddleClickAction = ComboBoxNotifyIconItem.ShowSettingForm.ActionNo;
 
-            RaiseMouse(icon, "OnMouseClick", MouseButtons.Left, 1);
+            RaiseMouse(icon, "OnMouseUp", MouseButtons.Left, 1);
             Assert.False(app.Form.Visible);
             Assert.Empty(AppFixture.CurrentPicturePaths());
 
-            RaiseMouse(icon, "OnMouseClick", MouseButtons.Middle, 1);
-            Assert.True(app.Form.Visible);
-
+            // As Mono's tray window raises a double-click: both events, in this order.
+            RaiseMouse(icon, "OnDoubleClick", MouseButtons.Left, 2);
             RaiseMouse(icon, "OnMouseDoubleClick", MouseButtons.Left, 2);
             Assert.Equal(2, AppFixture.CurrentPicturePaths().Length);
+
+            RaiseMouse(icon, "OnMouseUp", MouseButtons.Middle, 1);
+            Assert.True(app.Form.Visible);
         }
 
         private static void RaiseMouse(NotifyIcon icon, string method, MouseButtons button, int clicks)
