@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -101,12 +102,13 @@ namespace MultiPaper.Tests
         }
 
         /// <summary>
-        /// Raises a control's event as a user's action does, through its protected On method.
+        /// Raises a control's or the tray icon's event as a user's action does, through its
+        /// non-public On method.
         /// </summary>
-        public static void Raise(Control control, string method, EventArgs e)
+        public static void Raise(Component component, string method, EventArgs e)
         {
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
+            component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(component, new object[] { e });
         }
 
         public static string[] CurrentPicturePaths()

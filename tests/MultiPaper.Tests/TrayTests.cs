@@ -187,7 +187,7 @@ namespace MultiPaper.Tests
             Assert.Empty(AppFixture.CurrentPicturePaths());
 
             // As Mono's tray window raises a double-click: both events, in this order.
-            RaiseMouse(icon, "OnDoubleClick", MouseButtons.Left, 2);
+            AppFixture.Raise(icon, "OnDoubleClick", EventArgs.Empty);
             RaiseMouse(icon, "OnMouseDoubleClick", MouseButtons.Left, 2);
             Assert.Equal(2, AppFixture.CurrentPicturePaths().Length);
 
@@ -197,8 +197,7 @@ namespace MultiPaper.Tests
 
         private static void RaiseMouse(NotifyIcon icon, string method, MouseButtons button, int clicks)
         {
-            typeof(NotifyIcon).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(icon, new object[] { new MouseEventArgs(button, clicks, 0, 0, 0) });
+            AppFixture.Raise(icon, method, new MouseEventArgs(button, clicks, 0, 0, 0));
         }
 
         [Fact]
