@@ -158,7 +158,7 @@ namespace MultiPaper
                     break;
                 }
             }
-            File.Delete(item.Path);
+            if (!item.IsOtherWallPaper) File.Delete(item.Path);
         }
         #endregion
     }

@@ -54,13 +54,17 @@ namespace MultiPaper
             // 別途Bitmap経由で作らないと色が失われる
             Graphics newGraphics = Graphics.FromImage(newwallPaper);
             // The margins left around the scaled picture show this background colour.
-            newGraphics.FillRectangle(new SolidBrush(WallpaperFactory.GetBackColor()), new Rectangle(new Point(), drawSize));
+            using (Brush brush = new SolidBrush(WallpaperFactory.GetBackColor()))
+            {
+                newGraphics.FillRectangle(brush, new Rectangle(new Point(), drawSize));
+            }
 
             // 壁紙を設定する
             int startx = (int)(drawSize.Height - image.Height * zoom) / 2;
             int starty = (int)(drawSize.Width - image.Width * zoom) / 2;
             Rectangle rect = new Rectangle(starty, startx, (int)(image.Width * zoom), (int)(image.Height * zoom));
             newGraphics.DrawImage(image, rect);
+            newGraphics.Dispose();
             return newwallPaper;
         }
     }

@@ -21,7 +21,8 @@ namespace MultiPaper
             // 複数ディスプレイに自動的に引き延ばすか判断する
             bool isAutoExtende = false;
             int i = 0;
-            for (; i < images.Length; i++)
+            // Images beyond the screens, of a monitor that is gone, are not looked at.
+            for (; i < images.Length && i < System.Windows.Forms.Screen.AllScreens.Length; i++)
             {
                 if (images[i] != null)
                 {
@@ -44,6 +45,7 @@ namespace MultiPaper
                 {
                     if (i != j)
                     {
+                        if (images[j] != null) images[j].Dispose();
                         images[j] = null;
                     }
                 }
@@ -64,13 +66,17 @@ namespace MultiPaper
 
             // 別途Bitmap経由で作らないと色が失われる
             Graphics newGraphics = Graphics.FromImage(newwallPaper);
-            newGraphics.FillRectangle(new SolidBrush(WallpaperFactory.GetBackColor()), new Rectangle(new Point(), drawSize));
+            using (Brush brush = new SolidBrush(WallpaperFactory.GetBackColor()))
+            {
+                newGraphics.FillRectangle(brush, new Rectangle(new Point(), drawSize));
+            }
 
             // 壁紙を設定する
             int starty = (drawSize.Height - image.Height) / 2;
             int startx = (drawSize.Width - image.Width) / 2;
             Rectangle rect = new Rectangle(startx, starty, image.Width, image.Height);
             newGraphics.DrawImageUnscaledAndClipped(image, rect);
+            newGraphics.Dispose();
             return newwallPaper;
         }
 

@@ -153,15 +153,21 @@ namespace MultiPaper
 						}
 					}
 					//それを画像パスに入れて、他は空っぽにする
+					// The path is taken first, since the loop may empty its entry before the primary one.
+					var primaryPath = pictureList[primaryIndex];
 					for (int i = 0; i < pictureList.Length; i++)
 					{
-						// Indexes Screen.AllScreens with the picture index, so ImagePaths must not
-						// hold more entries than there are screens.
-						if (Screen.AllScreens[i].Primary)
-							pictureList[i] = pictureList[primaryIndex];
+						// Entries beyond the screens, of a monitor that is gone, are emptied.
+						if (i < Screen.AllScreens.Length && Screen.AllScreens[i].Primary)
+							pictureList[i] = primaryPath;
 						else
 							pictureList[i] = null;
 					}
+				}
+				foreach (var image in picture)
+				{
+					if (image != null)
+						image.Dispose();
 				}
 
 			}
@@ -394,6 +400,7 @@ namespace MultiPaper
 
 		private void SetPictureToScreenObject(RadioButton screenObject, string path)
 		{
+			var oldImage = screenObject.BackgroundImage;
 			if (!string.IsNullOrEmpty(path))
 			{
 				// The file is loaded on each call, and a path that is not an image throws to the
@@ -406,6 +413,8 @@ namespace MultiPaper
 			{
 				screenObject.BackgroundImage = CreateEmptyWallPaper(screenObject.Bounds);
 			}
+			if (oldImage != null)
+				oldImage.Dispose();
 			// Tag keeps the source path and is what ImagePaths reports back; an empty path clears
 			// it to the placeholder.
 			screenObject.Tag = path;

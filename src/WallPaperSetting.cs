@@ -26,8 +26,8 @@ namespace MultiPaper
                     // throw.
                     if(PropertyChanged!=null)
                     {
-                        // Listeners receive the settings key itself as the property name.
-                        PropertyChanged(this, new PropertyChangedEventArgs(e.PropertyName));
+                        // Listeners receive this class's property name; only ExtendWallpaper differs from it.
+                        PropertyChanged(this, new PropertyChangedEventArgs(e.PropertyName == "ExtendWallpaper" ? "ExtendImagesToAllScreen" : e.PropertyName));
                     }
                     break;
                 default:

@@ -66,6 +66,11 @@ namespace MultiPaper
         {
             Image wallpaper = WallpaperFactory.CreateWallPaper(setting, images);
             ChangeWallPaper(wallpaper);
+            wallpaper.Dispose();
+            foreach (Image image in images)
+            {
+                if (image != null) image.Dispose();
+            }
         }
 
         /// <summary>
@@ -177,7 +182,7 @@ namespace MultiPaper
         /// お気に入りから壁紙を変更する
         /// </summary>
         /// <param name="item"></param>
-        public void ChangeWallPaper(Favoriteitem item)
+        public bool ChangeWallPaper(Favoriteitem item)
         {
 
             Image img = null;
@@ -186,10 +191,10 @@ namespace MultiPaper
                 img = Image.FromFile(item.Path);
             }
             catch (Exception) { }
-            // An unreadable favourite is skipped silently, and no events are raised.
+            // An unreadable favourite is skipped, no events are raised, and false is returned.
             if (img == null)
             {
-                return;
+                return false;
             }
             Image wallpaper = null;
             // Ordinary favourites are wrapped to the screen layout here; other wallpapers are used
@@ -209,6 +214,8 @@ namespace MultiPaper
                 wallpaper = img;
             }
             this.ChangeWallPaper(wallpaper, item.WPOptions);
+            wallpaper.Dispose();
+            return true;
         }
 
         /// <summary>
@@ -377,8 +384,9 @@ namespace MultiPaper
         private Image GetNextPicture(string[] targetFiels, string currentpath, out string nextFilename)
         {
             int currentIndex = System.Array.IndexOf(targetFiels, currentpath);
-            // Steps by two from the current index. A current index of -1 (not found) starts at 1.
-            return GetNextPicture(targetFiels, currentIndex, currentIndex + 2, out nextFilename);
+            // Steps by the monitor count from the current index, past the pictures of the other
+            // monitors. A current index of -1 (not found) starts one before the monitor count.
+            return GetNextPicture(targetFiels, currentIndex, currentIndex + System.Windows.Forms.Screen.AllScreens.Length, out nextFilename);
         }
 
         /// <summary>
@@ -416,6 +424,7 @@ namespace MultiPaper
             {
                 if (item == targetFiels[nextIndex])
                 {
+                    image.Dispose();
                     return GetNextPicture(targetFiels, currentIndex, ++nextIndex, out nextFilename);
                 }
             }
@@ -457,9 +466,9 @@ namespace MultiPaper
             // The position is stored before applying, so a favourite that fails to load still
             // advances the cycle.
             Properties.Settings.Default.CurrentFavoriteItemPath = favoriteitem.Path;
-            this.ChangeWallPaper(favoriteitem);
+            bool result = this.ChangeWallPaper(favoriteitem);
             Properties.Settings.Default.Save();
-            return true;
+            return result;
         }
 
         /// <summary>

@@ -32,7 +32,12 @@ namespace MultiPaper
                     images[i] = null;
                 }
             }
-            return CreateWallPaper(setting, images);
+            Image wallpaper = CreateWallPaper(setting, images);
+            foreach (Image image in images)
+            {
+                if (image != null) image.Dispose();
+            }
+            return wallpaper;
         }
 
         /// <summary>
@@ -50,12 +55,11 @@ namespace MultiPaper
                 // 複数ディスプレイに自動的に引き延ばすか判断する
                 bool isAutoExtende = false;
                 int i = 0;
-                for (; i < images.Length; i++)
+                // Images beyond the screens, of a monitor that is gone, are not looked at.
+                for (; i < images.Length && i < System.Windows.Forms.Screen.AllScreens.Length; i++)
                 {
                     if (images[i] != null)
                     {
-                        // Screen i is indexed by image position, so images must not outnumber
-                        // screens.
                         Rectangle screen = System.Windows.Forms.Screen.AllScreens[i].Bounds;
                         isAutoExtende = (screen.Height < images[i].Height);
                         isAutoExtende &= System.Windows.Forms.Screen.AllScreens[i].Bounds.Width < images[i].Width;
@@ -73,6 +77,7 @@ namespace MultiPaper
                     {
                         if (i != j)
                         {
+                            if (images[j] != null) images[j].Dispose();
                             images[j] = null;
                         }
                     }
@@ -128,9 +133,13 @@ namespace MultiPaper
                 }
 
             }
+            g.Dispose();
             // The final image is rewrapped so that the desktop origin (0,0) sits at pixel (0,0)
             // and the parts left or above it wrap to the far edges.
-            return FitPictureToScreenLayout(offsetx, offsety, fullScreenSize, wallpaper);
+            using (wallpaper)
+            {
+                return FitPictureToScreenLayout(offsetx, offsety, fullScreenSize, wallpaper);
+            }
         }
 
         /// <summary>
@@ -164,24 +173,29 @@ namespace MultiPaper
             {
                 g.DrawImage(image1, 0, 0, image1.Width, image1.Height);
                 SaveDebugImage(newWallPaper, "newWallPaper1");
+                image1.Dispose();
             }
             if (image2 != null)
             {
                 g.DrawImage(image2, fullScreenSize.Width - Math.Abs(offsetx), 0, image2.Width, image2.Height);
                 SaveDebugImage(newWallPaper, "newWallPaper2");
+                image2.Dispose();
 
             }
             if (image3 != null)
             {
                 g.DrawImage(image3, fullScreenSize.Width - Math.Abs(offsetx), fullScreenSize.Height - Math.Abs(offsety), image3.Width, image3.Height);
                 SaveDebugImage(newWallPaper, "newWallPaper3");
+                image3.Dispose();
 
             }
             if (image4 != null)
             {
                 g.DrawImage(image4, 0, fullScreenSize.Height - Math.Abs(offsety), image4.Width, image4.Height);
                 SaveDebugImage(newWallPaper, "newWallPaper4");
+                image4.Dispose();
             }
+            g.Dispose();
             return newWallPaper;
         }
 
@@ -214,21 +228,26 @@ namespace MultiPaper
             if (image1 != null)
             {
                 g.DrawImage(image1, Math.Abs(offsetx), Math.Abs(offsety), image1.Width, image1.Height);
+                image1.Dispose();
             }
             if (image2 != null)
             {
                 g.DrawImage(image2, 0, Math.Abs(offsety), image2.Width, image2.Height);
+                image2.Dispose();
 
             }
             if (image3 != null)
             {
                 g.DrawImage(image3, 0, 0, image3.Width, image3.Height);
+                image3.Dispose();
 
             }
             if (image4 != null)
             {
                 g.DrawImage(image4, Math.Abs(offsetx), 0, image4.Width, image4.Height);
+                image4.Dispose();
             }
+            g.Dispose();
             return newWallPaper;
         }
 
@@ -257,6 +276,7 @@ namespace MultiPaper
             // Cropping works by drawing the whole image at a negative offset into a bitmap of the
             // crop size.
             g.DrawImage(wallPaper, x, y, wallPaper.Width, wallPaper.Height);
+            g.Dispose();
             return subImage;
         }
 
@@ -269,8 +289,10 @@ namespace MultiPaper
         /// <returns>描画した座標を返します</returns>
         public static Rectangle DrawEmptyWallPaper(Graphics g, Rectangle drawRectangle)
         {
-            Brush brush = new LinearGradientBrush(drawRectangle, ControlPaint.LightLight(GetBackColor()), ControlPaint.Dark(GetBackColor()), LinearGradientMode.Vertical);
-            g.FillRectangle(brush, drawRectangle);
+            using (Brush brush = new LinearGradientBrush(drawRectangle, ControlPaint.LightLight(GetBackColor()), ControlPaint.Dark(GetBackColor()), LinearGradientMode.Vertical))
+            {
+                g.FillRectangle(brush, drawRectangle);
+            }
             return drawRectangle;
         }
 
@@ -297,7 +319,7 @@ namespace MultiPaper
 
         /// <summary>
         /// The offsets are the most negative screen left and top, never above 0. The rectangle
-        /// keeps screen 0's Left and Top but spans all screens.
+        /// spans all screens.
         /// </summary>
         public static Rectangle GetFullImageRectangle(out int offsetx, out int offsety)
         {
@@ -321,6 +343,8 @@ namespace MultiPaper
                 int maxHeigt = Math.Max(fullScreenSize.Top + fullScreenSize.Height, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top + System.Windows.Forms.Screen.AllScreens[i].Bounds.Height);
                 int minHeigt = Math.Min(fullScreenSize.Top, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top);
 
+                fullScreenSize.X = minWidth;
+                fullScreenSize.Y = minHeigt;
                 fullScreenSize.Width = maxWidth - minWidth;
                 fullScreenSize.Height = maxHeigt - minHeigt;
             }
@@ -367,11 +391,11 @@ namespace MultiPaper
 
             // 画像を原点に合わせて描く
             Rectangle imageArea = fullScreenSize;
-            // Drawn at the offsets, so a positive-origin layout and the later rewrap line up with
-            // desktop coordinates.
+            // Drawn from pixel (0,0), the desktop's top-left corner, as ConcatImages draws; the
+            // rewrap then moves the desktop origin to (0,0).
             Rectangle rect = new Rectangle(
-                offsetx,
-                offsety,
+                0,
+                0,
                 imageArea.Width,
                 imageArea.Height
             );
@@ -384,7 +408,11 @@ namespace MultiPaper
             {
                 g.DrawImage(image, rect);
             }
-            return FitPictureToScreenLayout(offsetx, offsety, fullScreenSize, wallpaper);
+            g.Dispose();
+            using (wallpaper)
+            {
+                return FitPictureToScreenLayout(offsetx, offsety, fullScreenSize, wallpaper);
+            }
         }
 
         /// <summary>
@@ -395,8 +423,8 @@ namespace MultiPaper
         public static Image[] ConvertPicture(WallPaperSetting setting, Image[] images)
         {
             bool extendImagesToAllScreen = setting.ExtendImagesToAllScreen;
-            // With both flags set, this may clear every image but one, which changes the caller's
-            // array as well.
+            // With both flags set, this may clear and dispose every image but one, which changes the
+            // caller's array as well; a resized image replaces and disposes its original there too.
             if (setting.KeepOriginalSize && setting.AutoExtende)
             {
                 // 複数ディスプレイに自動的に引き延ばすか判断する
@@ -415,7 +443,9 @@ namespace MultiPaper
                     {
                         // Only the first image is resized, to the full desktop size, because that
                         // is the one that gets stretched.
-                        images[i] = ConvertPicture(setting, images[i], fullScreenSize.Size);
+                        Image converted = ConvertPicture(setting, images[i], fullScreenSize.Size);
+                        if (converted != images[i]) images[i].Dispose();
+                        images[i] = converted;
                         break;
                     }
                 }
@@ -427,7 +457,9 @@ namespace MultiPaper
                     // Images beyond the screen count are passed through unresized.
                     if (images[i] != null && 0 <= i && i < System.Windows.Forms.Screen.AllScreens.Length)
                     {
-                        images[i] = ConvertPicture(setting, images[i], System.Windows.Forms.Screen.AllScreens[i].Bounds.Size);
+                        Image converted = ConvertPicture(setting, images[i], System.Windows.Forms.Screen.AllScreens[i].Bounds.Size);
+                        if (converted != images[i]) images[i].Dispose();
+                        images[i] = converted;
                     }
                 }
             }

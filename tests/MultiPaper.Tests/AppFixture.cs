@@ -128,6 +128,20 @@ namespace MultiPaper.Tests
             }
         }
 
+        /// <summary>
+        /// Makes another program's picture the desktop's wallpaper, then adds it as a favourite.
+        /// </summary>
+        public static void AddOtherWallPaperAsFavorite(string path, WPOptions options)
+        {
+            using (var desktop = new ActiveDeskTop())
+            {
+                desktop.SetWallpaper(path);
+                desktop.SetWallpaperOptions(options);
+                desktop.ApplyChanges();
+            }
+            Click(ComboBoxNotifyIconItem.AddFavorite);
+        }
+
         public static Bitmap Load(string path)
         {
             using (Image image = Image.FromFile(path))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -120,6 +121,21 @@ namespace MultiPaper.Tests
                     Assert.Equal(AppFixture.ColourOf(files[2 + i]).ToArgb(), AppFixture.ColourOn(wallpaper, Screen.AllScreens[i].Bounds).ToArgb());
                 }
             }
+
+            // A picture of a monitor that is gone is left out, also where big pictures are
+            // auto-extended at their original size.
+            Settings.Default.KeepOriginalSize = true;
+            string[] small = { Path.Combine(app.Folder, "lime.bmp"), Path.Combine(app.Folder, "yellow.png"), Path.Combine(app.Folder, "blue.png") };
+            app.Field<WallpaperChanger>("wallpaperChanger").ChangeWallPaper(Preview.Setting, small);
+            using (Bitmap wallpaper = AppFixture.DesktopBitmap())
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Rectangle bounds = Screen.AllScreens[i].Bounds;
+                    Rectangle middle = new Rectangle(bounds.X + bounds.Width / 2 - 200, bounds.Y + bounds.Height / 2 - 150, 400, 300);
+                    Assert.Equal(AppFixture.ColourOf(small[i]).ToArgb(), AppFixture.ColourOn(wallpaper, middle).ToArgb());
+                }
+            }
         }
 
         [Fact]
@@ -133,6 +149,9 @@ namespace MultiPaper.Tests
             Assert.True(Settings.Default.KeepAspect);
             Assert.NotSame(before, Monitors[0].BackgroundImage);
             ShowTab("settingTabPage");
+            var changed = new List<string>();
+            PropertyChangedEventHandler listen = (sender, e) => changed.Add(e.PropertyName);
+            Preview.Setting.PropertyChanged += listen;
             var settings = new Dictionary<string, Func<bool>>
             {
                 { "extendWallpaperCheckBox", () => Settings.Default.ExtendWallpaper },
@@ -147,6 +166,8 @@ namespace MultiPaper.Tests
                 box.Checked = !box.Checked;
                 Assert.Equal(box.Checked, setting.Value());
             }
+            Preview.Setting.PropertyChanged -= listen;
+            Assert.Equal(new[] { "ExtendImagesToAllScreen", "KeepOriginalSize" }, changed);
         }
 
         [Fact]
@@ -250,6 +271,16 @@ namespace MultiPaper.Tests
             Assert.DoesNotContain(item, list.Items.Cast<Favoriteitem>());
             Assert.DoesNotContain(item.Path, AppFixture.SavedFavorites().Select(saved => saved.Path));
             Assert.False(File.Exists(item.Path));
+
+            // Another program's wallpaper leaves the favourites, but its file stays.
+            string other = app.Folder + ".png";
+            File.Copy(files[0], other, true);
+            AppFixture.AddOtherWallPaperAsFavorite(other, WPOptions.Center);
+            list.SelectedIndex = list.Items.Count - 1;
+            app.Find<Button>("removeFavoriteButton").PerformClick();
+
+            Assert.DoesNotContain(other, AppFixture.SavedFavorites().Select(saved => saved.Path));
+            Assert.True(File.Exists(other));
         }
 
         [Fact]

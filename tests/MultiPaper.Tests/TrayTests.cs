@@ -73,8 +73,8 @@ namespace MultiPaper.Tests
         public void NextWallpaper_FromFavoritesTakesTheNextOneWithItsStyle()
         {
             string[] files = Directory.GetFiles(app.Folder);
-            AddOtherWallPaperAsFavorite(files[0], WPOptions.Center);
-            AddOtherWallPaperAsFavorite(files[1], WPOptions.Stretch);
+            AppFixture.AddOtherWallPaperAsFavorite(files[0], WPOptions.Center);
+            AppFixture.AddOtherWallPaperAsFavorite(files[1], WPOptions.Stretch);
             Settings.Default.SearchTarget = ComboBoxSearchTargetItem.FavoriteOnly.ActionNo;
             Settings.Default.CurrentFavoriteItemPath = files[0];
 
@@ -148,23 +148,12 @@ namespace MultiPaper.Tests
         {
             string other = Directory.GetFiles(app.Folder)[2];
 
-            AddOtherWallPaperAsFavorite(other, WPOptions.Stretch);
+            AppFixture.AddOtherWallPaperAsFavorite(other, WPOptions.Stretch);
 
             Favoriteitem saved = AppFixture.SavedFavorites().Last();
             Assert.True(saved.IsOtherWallPaper);
             Assert.Equal(other, saved.Path);
             Assert.Equal(WPOptions.Stretch.dwStyle, saved.WPOptions.dwStyle);
-        }
-
-        private static void AddOtherWallPaperAsFavorite(string path, WPOptions options)
-        {
-            using (var desktop = new ActiveDeskTop())
-            {
-                desktop.SetWallpaper(path);
-                desktop.SetWallpaperOptions(options);
-                desktop.ApplyChanges();
-            }
-            AppFixture.Click(ComboBoxNotifyIconItem.AddFavorite);
         }
 
         [Fact]
