@@ -67,10 +67,6 @@ namespace MultiPaper
             Image wallpaper = WallpaperFactory.CreateWallPaper(setting, images);
             ChangeWallPaper(wallpaper);
             wallpaper.Dispose();
-            foreach (Image image in images)
-            {
-                if (image != null) image.Dispose();
-            }
         }
 
         /// <summary>

@@ -32,12 +32,7 @@ namespace MultiPaper
                     images[i] = null;
                 }
             }
-            Image wallpaper = CreateWallPaper(setting, images);
-            foreach (Image image in images)
-            {
-                if (image != null) image.Dispose();
-            }
-            return wallpaper;
+            return CreateWallPaper(setting, images);
         }
 
         /// <summary>
@@ -94,6 +89,11 @@ namespace MultiPaper
             else
             {
                 wpicture = ConcatImages(images);
+            }
+            // The images are used up: those dropped or resized above are disposed already, the rest here.
+            foreach (Image image in images)
+            {
+                if (image != null) image.Dispose();
             }
 
             return wpicture;
