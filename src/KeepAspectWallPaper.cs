@@ -60,9 +60,9 @@ namespace MultiPaper
             }
 
             // 壁紙を設定する
-            int startx = (int)(drawSize.Height - image.Height * zoom) / 2;
-            int starty = (int)(drawSize.Width - image.Width * zoom) / 2;
-            Rectangle rect = new Rectangle(starty, startx, (int)(image.Width * zoom), (int)(image.Height * zoom));
+            int starty = (int)(drawSize.Height - image.Height * zoom) / 2;
+            int startx = (int)(drawSize.Width - image.Width * zoom) / 2;
+            Rectangle rect = new Rectangle(startx, starty, (int)(image.Width * zoom), (int)(image.Height * zoom));
             newGraphics.DrawImage(image, rect);
             newGraphics.Dispose();
             return newwallPaper;
