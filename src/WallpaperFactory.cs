@@ -338,15 +338,15 @@ namespace MultiPaper
                 offsety = Math.Min(offsety, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top);
 
                 // Extents are merged with the rectangle so far, which starts as screen 0's bounds.
-                int maxWidth = Math.Max(fullScreenSize.Left + fullScreenSize.Width, System.Windows.Forms.Screen.AllScreens[i].Bounds.Left + System.Windows.Forms.Screen.AllScreens[i].Bounds.Width);
-                int minWidth = Math.Min(fullScreenSize.Left, System.Windows.Forms.Screen.AllScreens[i].Bounds.Left);
-                int maxHeigt = Math.Max(fullScreenSize.Top + fullScreenSize.Height, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top + System.Windows.Forms.Screen.AllScreens[i].Bounds.Height);
-                int minHeigt = Math.Min(fullScreenSize.Top, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top);
+                int mostRight = Math.Max(fullScreenSize.Left + fullScreenSize.Width, System.Windows.Forms.Screen.AllScreens[i].Bounds.Left + System.Windows.Forms.Screen.AllScreens[i].Bounds.Width);
+                int mostLeft = Math.Min(fullScreenSize.Left, System.Windows.Forms.Screen.AllScreens[i].Bounds.Left);
+                int bottomMost = Math.Max(fullScreenSize.Top + fullScreenSize.Height, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top + System.Windows.Forms.Screen.AllScreens[i].Bounds.Height);
+                int topMost = Math.Min(fullScreenSize.Top, System.Windows.Forms.Screen.AllScreens[i].Bounds.Top);
 
-                fullScreenSize.X = minWidth;
-                fullScreenSize.Y = minHeigt;
-                fullScreenSize.Width = maxWidth - minWidth;
-                fullScreenSize.Height = maxHeigt - minHeigt;
+                fullScreenSize.X = mostLeft;
+                fullScreenSize.Y = topMost;
+                fullScreenSize.Width = mostRight - mostLeft;
+                fullScreenSize.Height = bottomMost - topMost;
             }
 
             return fullScreenSize;
