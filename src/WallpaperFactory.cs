@@ -390,14 +390,13 @@ namespace MultiPaper
             g.CompositingQuality = CompositingQuality.HighQuality;
 
             // 画像を原点に合わせて描く
-            Rectangle imageArea = fullScreenSize;
             // Drawn from pixel (0,0), the desktop's top-left corner, as ConcatImages draws; the
             // rewrap then moves the desktop origin to (0,0).
             Rectangle rect = new Rectangle(
                 0,
                 0,
-                imageArea.Width,
-                imageArea.Height
+                fullScreenSize.Width,
+                fullScreenSize.Height
             );
 
             if (image == null)
