@@ -76,24 +76,24 @@ namespace MultiPaper
                 Console.WriteLine(@"お気に入りリストの読み込みに失敗しました");
                 return;
             }
-            foreach (XmlElement itemWpOptions in doc.ChildNodes)
+            foreach (XmlElement nodeFavoriteitems in doc.ChildNodes)
             {
-                if (itemWpOptions.Name != "Favoriteitems") continue;
-                foreach (XmlElement nodeMFavoriteitem in itemWpOptions.ChildNodes)
+                if (nodeFavoriteitems.Name != "Favoriteitems") continue;
+                foreach (XmlElement nodeFavoriteitem in nodeFavoriteitems.ChildNodes)
                 {
-                    if (nodeMFavoriteitem.Name != "Favoriteitem") continue;
+                    if (nodeFavoriteitem.Name != "Favoriteitem") continue;
                     var favoriteitem = new Favoriteitem();
-                    XmlNode attrWPOptionsDwValue = nodeMFavoriteitem.Attributes.GetNamedItem("WPOptionsDwStyle");
-                    if (attrWPOptionsDwValue != null)
+                    XmlNode attrWPOptionsDwStyle = nodeFavoriteitem.Attributes.GetNamedItem("WPOptionsDwStyle");
+                    if (attrWPOptionsDwStyle != null)
                     {
-                        favoriteitem.WPOptions = WPOptions.GetWPOptions(int.Parse(attrWPOptionsDwValue.Value));
+                        favoriteitem.WPOptions = WPOptions.GetWPOptions(int.Parse(attrWPOptionsDwStyle.Value));
                     }
-                    XmlNode attrIsOtherWallPaper = nodeMFavoriteitem.Attributes.GetNamedItem("IsOtherWallPaper");
+                    XmlNode attrIsOtherWallPaper = nodeFavoriteitem.Attributes.GetNamedItem("IsOtherWallPaper");
                     if (attrIsOtherWallPaper != null)
                     {
                         favoriteitem.IsOtherWallPaper = bool.Parse(attrIsOtherWallPaper.Value);
                     }
-                    foreach (XmlElement nodePicturePath in nodeMFavoriteitem.ChildNodes)
+                    foreach (XmlElement nodePicturePath in nodeFavoriteitem.ChildNodes)
                     {
                         if (nodePicturePath.Name == "PicturePath")
                         {
@@ -125,9 +125,9 @@ namespace MultiPaper
             }
             var node = doc.CreateElement("Favoriteitem");
             var nodePicturePath = doc.CreateElement("PicturePath");
-            XmlAttribute attrWPOptionsDwValue = doc.CreateAttribute("WPOptionsDwStyle");
-            attrWPOptionsDwValue.Value = item.WPOptions.dwStyle.ToString();
-            node.Attributes.Append(attrWPOptionsDwValue);
+            XmlAttribute attrWPOptionsDwStyle = doc.CreateAttribute("WPOptionsDwStyle");
+            attrWPOptionsDwStyle.Value = item.WPOptions.dwStyle.ToString();
+            node.Attributes.Append(attrWPOptionsDwStyle);
             XmlAttribute attrIsOtherWallPaper = doc.CreateAttribute("IsOtherWallPaper");
             attrIsOtherWallPaper.Value = item.IsOtherWallPaper.ToString();
             node.Attributes.Append(attrIsOtherWallPaper);
