@@ -13,29 +13,25 @@ namespace MultiPaper
  
         static public WPOptions Center{
             get{
-                WPOptions result = new WPOptions() {dwSize = SizeOf, dwStyle = 0 };
-                return result;
+                return new WPOptions() {dwSize = SizeOf, dwStyle = 0 };
             }
         }
         
         static public WPOptions Tile {
             get{
-                WPOptions result = new WPOptions() {dwSize = SizeOf, dwStyle = 1 };
-                return result;
+                return new WPOptions() {dwSize = SizeOf, dwStyle = 1 };
             }
         }
         
         static public WPOptions Stretch {
             get{
-                WPOptions result = new WPOptions() {dwSize = SizeOf, dwStyle = 2 };
-                return result;
+                return new WPOptions() {dwSize = SizeOf, dwStyle = 2 };
             }
         }
         
         static public WPOptions Max {
             get{
-                WPOptions result = new WPOptions() {dwSize = SizeOf, dwStyle = 3 };
-                return result;
+                return new WPOptions() {dwSize = SizeOf, dwStyle = 3 };
             }
         }
 
