@@ -51,9 +51,9 @@ namespace MultiPaper
 			// The preview is fitted along the longer side of the combined area. Example: 3840x1080
 			// across two screens in a 400-wide control gives 400/3840 ≈ 0.104, then 0.99 of that ≈
 			// 0.103.
-			var flag = maxSize.Width < maxSize.Height ? Orientation.Vertical : Orientation.Horizontal;
+			var orientation = maxSize.Width < maxSize.Height ? Orientation.Vertical : Orientation.Horizontal;
 			double parcent = 0;
-			if (flag == Orientation.Horizontal)
+			if (orientation == Orientation.Horizontal)
 			{
 				parcent = (double)Width / maxSize.Width;
 			}
