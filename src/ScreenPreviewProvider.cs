@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MultiPaper.Properties;
-using Encoder = System.Drawing.Imaging.Encoder;
 
 namespace MultiPaper
 {
