@@ -43,40 +43,12 @@ namespace MultiPaper
         public static Image CreateWallPaper(WallPaperSetting setting, Image[] images)
         {
             bool extendImagesToAllScreen = setting.ExtendImagesToAllScreen;
-            // Auto-extend picks the first image larger than its screen in both dimensions; with
-            // KeepOriginalSize it is spread across all screens and the rest are dropped.
-            if (setting.AutoExtende)
+            // With AutoExtende and KeepOriginalSize, the first image larger than its screen in both
+            // dimensions is spread across all screens and the rest are dropped.
+            if (setting.AutoExtende && setting.KeepOriginalSize)
             {
                 // 複数ディスプレイに自動的に引き延ばすか判断する
-                bool isAutoExtende = false;
-                int i = 0;
-                // Images beyond the screens, of a monitor that is gone, are not looked at.
-                for (; i < images.Length && i < System.Windows.Forms.Screen.AllScreens.Length; i++)
-                {
-                    if (images[i] != null)
-                    {
-                        Rectangle screen = System.Windows.Forms.Screen.AllScreens[i].Bounds;
-                        isAutoExtende = (screen.Height < images[i].Height);
-                        isAutoExtende &= System.Windows.Forms.Screen.AllScreens[i].Bounds.Width < images[i].Width;
-                    }
-                    if (isAutoExtende)
-                    {
-                        break;
-                    }
-                }
-                if (isAutoExtende && setting.KeepOriginalSize)
-                {
-                    // 長さをスクリーン分伸ばして等倍で表示する
-                    extendImagesToAllScreen = true;
-                    for (int j = 0; j < images.Length; j++)
-                    {
-                        if (i != j)
-                        {
-                            if (images[j] != null) images[j].Dispose();
-                            images[j] = null;
-                        }
-                    }
-                }
+                extendImagesToAllScreen = RealWallPaper.AutoSetExtendImage(extendImagesToAllScreen, images);
             }
             images = ConvertPicture(setting, images);
             Image wpicture = null;
