@@ -414,9 +414,7 @@ namespace MultiPaper
                     {
                         // Only the first image is resized, to the full desktop size, because that
                         // is the one that gets stretched.
-                        Image converted = ConvertPicture(setting, images[i], fullScreenSize.Size);
-                        if (converted != images[i]) images[i].Dispose();
-                        images[i] = converted;
+                        images[i] = ConvertPicture(setting, images[i], fullScreenSize.Size);
                         break;
                     }
                 }
@@ -428,9 +426,7 @@ namespace MultiPaper
                     // Images beyond the screen count are passed through unresized.
                     if (images[i] != null && 0 <= i && i < System.Windows.Forms.Screen.AllScreens.Length)
                     {
-                        Image converted = ConvertPicture(setting, images[i], System.Windows.Forms.Screen.AllScreens[i].Bounds.Size);
-                        if (converted != images[i]) images[i].Dispose();
-                        images[i] = converted;
+                        images[i] = ConvertPicture(setting, images[i], System.Windows.Forms.Screen.AllScreens[i].Bounds.Size);
                     }
                 }
             }
@@ -439,6 +435,7 @@ namespace MultiPaper
 
         /// <summary>
         /// 自動拡張あるいはオリジナル位置保持の設定に合わせて画像を変換する
+        /// An image that a converted copy replaces is disposed.
         /// </summary>
         /// <param name="image"></param>
         /// <param name="maxSize"></param>
@@ -450,13 +447,17 @@ namespace MultiPaper
             {
                 // Centring comes first; KeepAspect then rescales the centred canvas, with its
                 // margins, rather than the raw picture.
-                image = RealWallPaper.ConvertToCenterDrawPicture(image, maxSize);
+                Image centered = RealWallPaper.ConvertToCenterDrawPicture(image, maxSize);
+                image.Dispose();
+                image = centered;
             }
 
             if (setting.KeepAspect)
             {
                 // 画像の縦横比率を変えずに拡張して返す。
-                image = KeepAspectWallPaper.ConvertToKeepAspectPicture(image, maxSize);
+                Image keptAspect = KeepAspectWallPaper.ConvertToKeepAspectPicture(image, maxSize);
+                image.Dispose();
+                image = keptAspect;
             }
             return image;
         }
