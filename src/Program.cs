@@ -25,6 +25,11 @@ namespace MultiPaper
                 }
                 Settings.Default.Save();
                 frm.ShowDialog();
+                if (frm.IsDisposed)
+                {
+                    // 設定画面を開いたまま終了した
+                    return;
+                }
             }
             Application.Run();
         }

@@ -241,14 +241,16 @@ namespace MultiPaper.Tests
     /// </summary>
     public class ExitTests
     {
-        [Fact]
-        public void Exit_TakesTheTrayIconAwayAndEndsTheProgram()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Exit_TakesTheTrayIconAwayAndEndsTheProgram(bool firstRunWindowOpen)
         {
             AppDomain domain = AppDomain.CreateDomain("exit", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 var program = (ExitingProgram)domain.CreateInstanceAndUnwrap(typeof(ExitingProgram).Assembly.FullName, typeof(ExitingProgram).FullName);
-                Assert.Equal("icon visible: False, ended by 終了: True", program.Exit());
+                Assert.Equal("window open: " + firstRunWindowOpen + ", icon visible: False, ended by 終了: True", program.Exit(firstRunWindowOpen));
             }
             finally
             {
@@ -258,21 +260,25 @@ namespace MultiPaper.Tests
     }
 
     /// <summary>
-    /// Starts the program as Program.Main does and clicks 終了 from its message loop; a
-    /// watchdog ends the loop if 終了 does not.
+    /// Starts the program as Program.Main does, or through Program.Main on a first run (whose
+    /// settings window is open), and clicks 終了 from its message loop; a watchdog ends the
+    /// loop if 終了 does not.
     /// </summary>
     public class ExitingProgram : MarshalByRefObject
     {
-        public string Exit()
+        public string Exit(bool firstRun)
         {
-            var form = new MainForm();
-            form.Hide();
-            var icon = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            MainForm form = null;
+            NotifyIcon icon = null;
+            bool windowOpen = false;
             bool timedOut = false;
             var click = new Timer() { Interval = 100, Enabled = true };
             click.Tick += (sender, e) =>
             {
                 click.Stop();
+                form = form ?? Application.OpenForms.OfType<MainForm>().Single();
+                windowOpen = form.Visible;
+                icon = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 icon.ContextMenuStrip.Items["exitToolStripMenuItem"].PerformClick();
             };
             var watchdog = new Timer() { Interval = 10000, Enabled = true };
@@ -281,9 +287,19 @@ namespace MultiPaper.Tests
                 timedOut = true;
                 Application.ExitThread();
             };
-            Application.Run();
+            if (firstRun)
+            {
+                Settings.Default.CurrentPicturePaths = null;
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            }
+            else
+            {
+                form = new MainForm();
+                form.Hide();
+                Application.Run();
+            }
             watchdog.Stop();
-            return string.Format("icon visible: {0}, ended by 終了: {1}", icon.Visible, !timedOut);
+            return string.Format("window open: {0}, icon visible: {1}, ended by 終了: {2}", windowOpen, icon.Visible, !timedOut);
         }
     }
 }
